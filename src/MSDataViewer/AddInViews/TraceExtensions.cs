@@ -17,7 +17,7 @@ namespace MSDataViewer.AddInViews
             FunctionTrace
         }
         public static RegistryKey rk;
-        public static ReaderWriterLockSlim rwl;
+        public static ReaderWriterLockSlim rwl = new ReaderWriterLockSlim();
 
         public static TraceLevel Level
         {
