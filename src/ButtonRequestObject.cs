@@ -74,29 +74,29 @@ namespace MSDataSource.AddInViews
             add
             {
                 EventHandler<ButtonStateChangedEventArgs> eventHandler = this.clickHandler;
-                EventHandler<ButtonStateChangedEventArgs> value2;
+                EventHandler<ButtonStateChangedEventArgs> expected;
 
                 do
                 {
-                    value2 = eventHandler;
-                    EventHandler<ButtonStateChangedEventArgs> value3 = (EventHandler<ButtonStateChangedEventArgs>)Delegate.Combine(value2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<ButtonStateChangedEventArgs>>(ref this.clickHandler, value3, value2);
+                    expected = eventHandler;
+                    EventHandler<ButtonStateChangedEventArgs> updated = (EventHandler<ButtonStateChangedEventArgs>)Delegate.Combine(expected, value);
+                    eventHandler = Interlocked.CompareExchange<EventHandler<ButtonStateChangedEventArgs>>(ref this.clickHandler, updated, expected);
                 }
-                while (eventHandler != value2);
+                while (eventHandler != expected);
             }
 
             remove
             {
                 EventHandler<ButtonStateChangedEventArgs> eventHandler = this.clickHandler;
-                EventHandler<ButtonStateChangedEventArgs> value2;
+                EventHandler<ButtonStateChangedEventArgs> expected;
 
                 do
                 {
-                    value2 = eventHandler;
-                    EventHandler<ButtonStateChangedEventArgs> value3 = (EventHandler<ButtonStateChangedEventArgs>)Delegate.Remove(value2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<ButtonStateChangedEventArgs>>(ref this.clickHandler, value3, value2);
+                    expected = eventHandler;
+                    EventHandler<ButtonStateChangedEventArgs> updated = (EventHandler<ButtonStateChangedEventArgs>)Delegate.Remove(expected, value);
+                    eventHandler = Interlocked.CompareExchange<EventHandler<ButtonStateChangedEventArgs>>(ref this.clickHandler, updated, expected);
                 }
-                while (eventHandler != value2);
+                while (eventHandler != expected);
             }
         }
 
@@ -114,29 +114,29 @@ namespace MSDataSource.AddInViews
             add
             {
                 PropertyChangedEventHandler eventHandler = this.propertyChangedHandler;
-                PropertyChangedEventHandler value2;
+                PropertyChangedEventHandler expected;
 
                 do
                 {
-                    value2 = eventHandler;
-                    PropertyChangedEventHandler value3 = (PropertyChangedEventHandler)Delegate.Combine(value2, value);
-                    eventHandler = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChangedHandler, value3, value2);
+                    expected = eventHandler;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(expected, value);
+                    eventHandler = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChangedHandler, updated, expected);
                 }
-                while (eventHandler != value2);
+                while (eventHandler != expected);
             }
 
             remove
             {
                 PropertyChangedEventHandler eventHandler = this.propertyChangedHandler;
-                PropertyChangedEventHandler value2;
+                PropertyChangedEventHandler expected;
 
                 do
                 {
-                    value2 = eventHandler;
-                    PropertyChangedEventHandler value3 = (PropertyChangedEventHandler)Delegate.Remove(value2, value);
-                    eventHandler = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChangedHandler, value3, value2);
+                    expected = eventHandler;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(expected, value);
+                    eventHandler = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChangedHandler, updated, expected);
                 }
-                while (eventHandler != value2);
+                while (eventHandler != expected);
             }
         }
         /// <summary>
@@ -391,29 +391,29 @@ namespace MSDataSource.AddInViews
             add
             {
                 EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs> eventHandler = this.internalPropertyChangedHandler;
-                EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs> value2;
+                EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs> expected;
 
                 do
                 {
-                    value2 = eventHandler;
-                    EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs> value3 = (EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs>)Delegate.Combine(value2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs>>(ref this.internalPropertyChangedHandler, value3, value2);
+                    expected = eventHandler;
+                    EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs> updated = (EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs>)Delegate.Combine(expected, value);
+                    eventHandler = Interlocked.CompareExchange<EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs>>(ref this.internalPropertyChangedHandler, updated, expected);
                 }
-                while (eventHandler != value2);
+                while (eventHandler != expected);
             }
 
             remove
             {
                 EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs> eventHandler = this.internalPropertyChangedHandler;
-                EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs> value2;
+                EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs> expected;
 
                 do
                 {
-                    value2 = eventHandler;
-                    EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs> value3 = (EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs>)Delegate.Remove(value2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs>>(ref this.internalPropertyChangedHandler, value3, value2);
+                    expected = eventHandler;
+                    EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs> updated = (EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs>)Delegate.Remove(expected, value);
+                    eventHandler = Interlocked.CompareExchange<EventHandler<TORLANOR.ThermaDataStudio.AddInViews.PropertyChangedEventArgs>>(ref this.internalPropertyChangedHandler, updated, expected);
                 }
-                while (eventHandler != value2);
+                while (eventHandler != expected);
             }
         }
         /// <summary>
