@@ -20,19 +20,17 @@ namespace MSDataSource.AddInViews
             }
 
             // Pull out the property name...
-            LambdaExpression lambda = expression;
-
             MemberExpression memberExpression;
             // A value-type property such as bool is boxed to object, which wraps the member access
             // in a Convert node. A string property arrives as a bare member access.
-            if (lambda.Body is UnaryExpression)
+            if (expression.Body is UnaryExpression)
             {
-                UnaryExpression unaryExpression = lambda.Body as UnaryExpression;
+                UnaryExpression unaryExpression = expression.Body as UnaryExpression;
                 memberExpression = unaryExpression.Operand as MemberExpression;
             }
             else
             {
-                memberExpression = lambda.Body as MemberExpression;
+                memberExpression = expression.Body as MemberExpression;
             }
 
             if (memberExpression == null)
